@@ -788,9 +788,11 @@ public class GameManager : MonoBehaviour {
 
         if (gui.Button(486, 270, 191, 70, IMAGE_TYPE.BTN_SOUND_ON, IMAGE_TYPE.BTN_SOUND_OFF, false, null, string.Empty, true))
         { 
+            MySound.SharedInstance.setSoundMode(!MySound.SharedInstance.soundON);
         }
         if (gui.Button(486, 410, 191, 70, IMAGE_TYPE.BTN_SOUND_ON, IMAGE_TYPE.BTN_SOUND_OFF, false, null, string.Empty, true))
         {
+            MySound.SharedInstance.setMusicMode(!MySound.SharedInstance.musicON);
         }
         if (gui.Button(15, 5, 108, 108, IMAGE_TYPE.BTN_BACK_NORMAL, IMAGE_TYPE.BTN_BACK_ACTIVE, false, null, string.Empty, true) || isBackKeyPressed)
         {
