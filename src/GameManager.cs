@@ -41,10 +41,11 @@ public class GameManager : MonoBehaviour {
     {
         // A second copy, such as one that arrives when a scene is reloaded, destroys its own
         // GameObject so the copy in `current` stays in charge. Destroy only takes effect at the
-        // end of the frame, so the rest of Awake still runs on that copy.
+        // end of the frame, so the copy returns here: it has no myTransform to set up.
         if (current != null && current != this)
         {
             Destroy(gameObject);
+            return;
             
 
         }

@@ -23,6 +23,14 @@ public class ScreenTests : ScreenTest
         Assert.Contains("DrawTexture TEXT_MAINMENU 0 0 640 960", StandIn.screen);
         Assert.Contains("Button BTN_PLAY_NORMAL 235 731 169 67", StandIn.screen);
 
+        // A copy that arrives with a reloaded scene gives way to the persistent one.
+        Tap(50, 850);
+        GameManager copy = new GameObject("GameManager").AddComponent<GameManager>();
+        Frames(1);
+        Assert.False(copy);
+        Assert.Same(manager, GameManager.current);
+        Assert.Equal(GAME_STATE.HELP, GameStates.currentState);
+
         PlayerPrefs.SetInt("totalunlockedLevels", 4);
         StandIn.DestroyAll();
         StartGame();

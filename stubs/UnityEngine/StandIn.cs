@@ -44,7 +44,8 @@ namespace UnityEngine
             Time.deltaTime = seconds * Time.timeScale;
             Time.time += Time.deltaTime;
             MonoBehaviour[] behaviours = Behaviours();
-            foreach (MonoBehaviour behaviour in behaviours.Where(b => b && !b.started))
+            // As in the engine, an object destroyed before its first frame gets no Start.
+            foreach (MonoBehaviour behaviour in behaviours.Where(b => b && !b.started && !toDestroy.Contains(b.gameObject)))
             {
                 behaviour.started = true;
                 Send(behaviour, "Start");
