@@ -187,13 +187,13 @@ public class GameManager : MonoBehaviour {
            
             // isGamePause stays true for another 0.4 s after closing, because the coroutine clears
             // it later.
-            StartCoroutine(waitfor2Sec());
+            StartCoroutine(clearPauseAfterDelay());
             GameStates.SetCurrent_State_TO(GAME_STATE.INGAME);
         }
         
 	}
 
-    IEnumerator waitfor2Sec()
+    IEnumerator clearPauseAfterDelay()
     { 
         yield return new WaitForSeconds(0.4f);
         isGamePause = false;
