@@ -156,7 +156,7 @@ public class GameManager : MonoBehaviour {
         GameStates.RegisterStates(GAME_STATE.MAIN_MENU, new CurrentState(MainMenu));
         GameStates.RegisterStates(GAME_STATE.AFTERSPLASH, new CurrentState(AfterSplash));
         GameStates.RegisterStates(GAME_STATE.FIRSTHELP, new CurrentState(FirstHelp));
-        GameStates.RegisterStates(GAME_STATE.HELP, new CurrentState(Help1));
+        GameStates.RegisterStates(GAME_STATE.HELP, new CurrentState(Help));
         GameStates.RegisterStates(GAME_STATE.INGAME, new CurrentState(InGame));
         GameStates.RegisterStates(GAME_STATE.LOADING, new CurrentState(Loading));
         GameStates.RegisterStates(GAME_STATE.LEVELSELECTION, new CurrentState(LevelSelection));
@@ -321,7 +321,7 @@ public class GameManager : MonoBehaviour {
         }
     }
 
-    void Help1()
+    void Help()
     {
         gui.DrawTexture(0,0,640,960,IMAGE_TYPE.TEXT_HELP);
         if (gui.Button(5, 5, 121, 50, IMAGE_TYPE.BTN_BACK_NORMAL, IMAGE_TYPE.BTN_BACK_ACTIVE, false, null, string.Empty, true) || isBackKeyPressed)
