@@ -27,7 +27,7 @@ public class GameManager : MonoBehaviour {
     public bool isGamePause;
     public int selectedLevelNo = 1;
     int currentScreen;
-    Color col1 = new Color(1f, 1f, 1f);
+    Color levelNumberColor = new Color(1f, 1f, 1f);
 
     int groupfirstposition = 0;
   int groupsecondposition = 960;
@@ -396,7 +396,7 @@ public class GameManager : MonoBehaviour {
             loadLevel("" + selectedLevelNo);
 
         }
-        gui.Label(122f + 35f, 211 + 16, 108f - 8, 103f + 4, "" + 1, 62f, col1);
+        gui.Label(122f + 35f, 211 + 16, 108f - 8, 103f + 4, "" + 1, 62f, levelNumberColor);
             
         if (totalunlockedLevels >= 2)
         {
@@ -406,7 +406,7 @@ public class GameManager : MonoBehaviour {
                 loadLevel("" + selectedLevelNo);
 
             }
-            gui.Label(275f + 35, 211 + 16, 108f - 8, 103f - 2, "" + 2, 55, col1);
+            gui.Label(275f + 35, 211 + 16, 108f - 8, 103f - 2, "" + 2, 55, levelNumberColor);
         }
         else
         {
@@ -422,7 +422,7 @@ public class GameManager : MonoBehaviour {
 
             }
 
-            gui.Label(432 + 35, 211 + 16, 108f - 8, 103f - 2, "" + 3, 55, col1);
+            gui.Label(432 + 35, 211 + 16, 108f - 8, 103f - 2, "" + 3, 55, levelNumberColor);
         }
         else
         {
@@ -438,7 +438,7 @@ public class GameManager : MonoBehaviour {
                 loadLevel("" + selectedLevelNo);
                 
             }
-            gui.Label(584f + 35f, 211 + 16, 108f - 8, 103f - 2, "" + 4, 55, col1);
+            gui.Label(584f + 35f, 211 + 16, 108f - 8, 103f - 2, "" + 4, 55, levelNumberColor);
         }
         else
         {
@@ -454,7 +454,7 @@ public class GameManager : MonoBehaviour {
                 loadLevel("" + selectedLevelNo);
 
             }
-            gui.Label(738f + 35f, 211 + 16, 108f - 8, 103f - 2, "" + 5, 55, col1);
+            gui.Label(738f + 35f, 211 + 16, 108f - 8, 103f - 2, "" + 5, 55, levelNumberColor);
         }
         else
         {
@@ -470,7 +470,7 @@ public class GameManager : MonoBehaviour {
 
                 
             }
-            gui.Label(122f + 35f, 387 + 16, 108f - 8, 103f - 2, "" + 6, 55, col1);
+            gui.Label(122f + 35f, 387 + 16, 108f - 8, 103f - 2, "" + 6, 55, levelNumberColor);
         }
         else
         {
@@ -488,7 +488,7 @@ public class GameManager : MonoBehaviour {
                 loadLevel("" + selectedLevelNo);
             
 			}
-			gui.Label(275f + 35, 387 + 16, 108f - 8, 103f - 2, "" + 7, 55, col1);
+			gui.Label(275f + 35, 387 + 16, 108f - 8, 103f - 2, "" + 7, 55, levelNumberColor);
         }
         else
         {
@@ -502,7 +502,7 @@ public class GameManager : MonoBehaviour {
                 selectedLevelNo = 8;
                 loadLevel("" + selectedLevelNo);
             }
-			gui.Label(432f + 35, 387 + 16, 108f - 8, 103f - 2, "" + 8, 55, col1);
+			gui.Label(432f + 35, 387 + 16, 108f - 8, 103f - 2, "" + 8, 55, levelNumberColor);
         }
         else
         {
@@ -518,7 +518,7 @@ public class GameManager : MonoBehaviour {
                 loadLevel("" + selectedLevelNo);
 
             }
-			gui.Label(584f + 35, 387 + 16, 108f - 8, 103f - 2, "" + 9, 55, col1);
+			gui.Label(584f + 35, 387 + 16, 108f - 8, 103f - 2, "" + 9, 55, levelNumberColor);
         }
         else
         {
@@ -536,7 +536,7 @@ public class GameManager : MonoBehaviour {
             }
 			// Two-digit numbers use smaller x offsets than the +35 used for single digits, to keep
 			// the text centred on the button.
-			gui.Label(738f + 22, 387 + 16, 108f - 8, 103f - 2, "10", 55, col1);
+			gui.Label(738f + 22, 387 + 16, 108f - 8, 103f - 2, "10", 55, levelNumberColor);
         }
         else
         {
@@ -553,7 +553,7 @@ public class GameManager : MonoBehaviour {
                 loadLevel("" + selectedLevelNo);
 
             }
-			gui.Label(122f + 37, 211 + 16, 108f - 8, 103f - 2,"" + 11,60f,col1);
+			gui.Label(122f + 37, 211 + 16, 108f - 8, 103f - 2,"" + 11,60f,levelNumberColor);
         }
         else
         {
@@ -569,7 +569,7 @@ public class GameManager : MonoBehaviour {
                 loadLevel("" + selectedLevelNo);
                 
 			}
-			gui.Label(275f + 32, 211 + 16, 108f - 8, 103f - 2, "" + 12, 55, col1);
+			gui.Label(275f + 32, 211 + 16, 108f - 8, 103f - 2, "" + 12, 55, levelNumberColor);
         }
         else
         {
@@ -583,7 +583,7 @@ public class GameManager : MonoBehaviour {
                 selectedLevelNo = 13;
                 loadLevel("" + selectedLevelNo);
 		}
-			gui.Label(432f + 32, 211 + 16, 108f - 8, 103f - 2, "" + 13, 55, col1);
+			gui.Label(432f + 32, 211 + 16, 108f - 8, 103f - 2, "" + 13, 55, levelNumberColor);
         }
         else
         {
@@ -599,7 +599,7 @@ public class GameManager : MonoBehaviour {
                 loadLevel("" + selectedLevelNo);
 
             }
-			gui.Label(584f + 32, 211 + 16, 108f - 8, 103f - 2, "" + 14, 55, col1);
+			gui.Label(584f + 32, 211 + 16, 108f - 8, 103f - 2, "" + 14, 55, levelNumberColor);
         }
         else
         {
@@ -615,7 +615,7 @@ public class GameManager : MonoBehaviour {
                 loadLevel("" + selectedLevelNo);
 
             }
-            gui.Label(738f + 32, 211 + 16, 108f - 8, 103f - 2, "" + 15, 55, col1);
+            gui.Label(738f + 32, 211 + 16, 108f - 8, 103f - 2, "" + 15, 55, levelNumberColor);
         }
         else
         {
@@ -631,7 +631,7 @@ public class GameManager : MonoBehaviour {
                 loadLevel("" + selectedLevelNo);
 
             }
-			gui.Label(122f + 32, 387 + 16, 108f - 8, 103f - 2, "" + 16, 55, col1);
+			gui.Label(122f + 32, 387 + 16, 108f - 8, 103f - 2, "" + 16, 55, levelNumberColor);
         }
         else
         {
@@ -645,7 +645,7 @@ public class GameManager : MonoBehaviour {
                 selectedLevelNo = 17;
                 loadLevel("" + selectedLevelNo);
             }
-			gui.Label(275f + 32, 387 + 16, 108f - 8, 103f - 2, "" + 17, 55, col1);
+			gui.Label(275f + 32, 387 + 16, 108f - 8, 103f - 2, "" + 17, 55, levelNumberColor);
         }
         else
         {
@@ -660,7 +660,7 @@ public class GameManager : MonoBehaviour {
                 selectedLevelNo = 18;
                 loadLevel("" + selectedLevelNo);
             }
-			gui.Label(432f + 32, 387 + 16, 108f - 8, 103f - 2, "" + 18, 55, col1);
+			gui.Label(432f + 32, 387 + 16, 108f - 8, 103f - 2, "" + 18, 55, levelNumberColor);
         }
         else
         {
@@ -675,7 +675,7 @@ public class GameManager : MonoBehaviour {
                 selectedLevelNo = 19;
                 loadLevel("" + selectedLevelNo);
             }
-            gui.Label(584f + 32, 387 + 16, 108f - 8, 103f - 2, "" + 19, 55, col1);
+            gui.Label(584f + 32, 387 + 16, 108f - 8, 103f - 2, "" + 19, 55, levelNumberColor);
         }
         else
         {
@@ -691,7 +691,7 @@ public class GameManager : MonoBehaviour {
                 loadLevel("" + selectedLevelNo);
 
             }
-            gui.Label(738f + 12, 387 + 16, 108f - 8, 103f - 2, "" + 20, 55, col1);
+            gui.Label(738f + 12, 387 + 16, 108f - 8, 103f - 2, "" + 20, 55, levelNumberColor);
         }
         else
         {
