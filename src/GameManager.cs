@@ -346,7 +346,7 @@ public class GameManager : MonoBehaviour {
         // stays true over that time.
         GameStates.SetCurrent_State_TO(GAME_STATE.LOADING);
         SharedInstance.isGamePause = true;
-        Application.LoadLevel("" + levelName);
+        Application.LoadLevel(levelName);
 
         // The delay uses scaled time, so callers restore Time.timeScale to 1 before calling;
         // otherwise the state would stay in LOADING.
